@@ -1,0 +1,111 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator
+{
+    /// <summary>
+    /// Static helpers that copy between MFC/ATL containers and managed arrays and strings; the
+    /// instance holds no state, so disposing releases nothing.
+    /// </summary>
+    class CCLITypeConverter : IDisposable
+    {
+        // CWordArray type management
+        unsafe public static void Convert(CWordArray* arrMfc, ushort[] in_data)
+        {
+            // Appends to whatever the array already holds; it is not cleared first, so calling
+            // twice duplicates the data. An empty input leaves it unchanged.
+            for (int i = 0; i < in_data.Length; i++)
+            {
+                arrMfc->Add(in_data[i]);
+            }
+        }
+
+        // CByteArray type management
+        unsafe public static void Convert(CByteArray* arrMfc, byte[] in_data)
+        {
+            // Same append-only rule as the word array: existing bytes stay and new ones follow.
+            for (int i = 0; i < in_data.Length; i++)
+            {
+                arrMfc->Add(in_data[i]);
+            }
+        }
+
+        // Integer type management
+        public static int Convert(int text)
+        {
+            return (int)text;
+        }
+
+        // Unsigned Integer type management
+        public static uint Convert(uint text)
+        {
+            return (uint)text;
+        }
+
+        // Boolean type management
+        [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        public static bool Convert([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool text)
+        {
+            return (bool)text;
+        }
+
+        // Specific mapping
+        public static uint ConvertUnsigned(uint text)
+        {
+            return (uint)text;
+        }
+
+        public static int ConvertSigned(int text)
+        {
+            return (int)text;
+        }
+
+        // CString type management
+        unsafe public static string Convert(sbyte* _text)
+        {
+            // Reads bytes up to the first zero terminator; the pointer must reference a terminated
+            // buffer.
+            return new string(_text);
+        }
+
+        unsafe public static string Convert(ATL.CStringW* _text)
+        {
+            // Copies the characters, so the returned string stays valid after the native CStringW
+            // is freed.
+            return new string(_text->GetString());
+        }
+
+        // CStringArray type management
+        unsafe public static string[] Convert(CStringArray* arrMfc)
+        {
+            System.Collections.Generic.List<string> returnArr = new System.Collections.Generic.List<string>();
+            // GetSize is read on every pass; an empty array yields a zero-length result, not null.
+            for (int i = 0; i < arrMfc->GetSize(); i++)
+            {
+                // Each element is copied into a new managed string, so nothing refers back to
+                // native memory once the loop ends.
+                returnArr.Add(new string(arrMfc->GetAt(i)->GetString()));
+            }
+
+            return returnArr.ToArray();
+        }
+
+        private void ReleaseResources()
+        {
+        }
+
+        protected virtual void Dispose([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                ReleaseResources();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}
