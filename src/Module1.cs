@@ -64,186 +64,151 @@ internal static unsafe partial class Module1
     public static extern unsafe void* EncodePointer(void* Ptr);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("libc", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
     internal static extern unsafe sbyte* AnsiStringGetBuffer(ATL.i* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("libc", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
     internal static extern unsafe void AnsiStringReleaseBuffer(ATL.i* p0, int p1);
 
-    [DllImport("", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
+    [DllImport("libc", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe ATL.d* WideStringConstruct(ATL.d* p0, ushort* p1);
+    internal static extern unsafe ATL.CStringW* WideStringConstruct(ATL.CStringW* p0, ushort* p1);
 
-    [DllImport("", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("libc", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe std.exception* ExceptionConstruct(std.exception* p0, std.exception* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
+    [DllImport("libc", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe std.exception* ExceptionConstruct(std.exception* p0, sbyte** p1);
 
-    [DllImport("", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("libc", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void FreeMemory(void* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
+    [DllImport("libc", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
     internal static extern unsafe void ExceptionDestruct(std.exception* p0);
 
-    [DllImport("", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
+    [DllImport("libc", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void* @new(uint p0);
 
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention= CallingConvention.StdCall, SetLastError= true)]
+    [DllImport("libc", CallingConvention= CallingConvention.StdCall, SetLastError= true)]
     internal static extern unsafe ATL.IAtlStringMgr* AfxGetStringManager();
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("libc", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
     internal static extern unsafe ATL.i* AnsiStringConstruct(ATL.i* p0, ATL.IAtlStringMgr* p1);
 
-    [DllImport("", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("libc", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void ThrowLengthError(sbyte* p0);
 
-    [DllImport("", CallingConvention= CallingConvention.StdCall, SetLastError= true)]
+    [DllImport("libc", CallingConvention= CallingConvention.StdCall, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
-    [DllImport("", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("libc", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
 
-    [DllImport("", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
+    [DllImport("libc", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int __CxxQueryExceptionSize();
 
-    [DllImport("", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("libc", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int __CxxDetectRethrow(void* p0);
 
-    [DllImport("", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("libc", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("libc", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
     internal static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
-    [DllImport("", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
+    [DllImport("libc", EntryPoint= "free", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void delete(void* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
+    [DllImport("libc", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
     internal static extern unsafe void ThrowOutOfRange(sbyte* p0);
 
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
+    [DllImport("libc", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
     internal static extern unsafe void* memmove(void* p0, void* p1, uint p2);
 
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
+    [DllImport("libc", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
     internal static extern unsafe void WordArraySetAtGrow(CWordArray* p0, int p1, ushort p2);
 
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
+    [DllImport("libc", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void ByteArraySetAtGrow(CByteArray* p0, int p1, byte p2);
 
-    [DllImport("", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
+    [DllImport("libc", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe void StringArraySetAtGrow(CStringArray* p0, int p1, ATL.d* p2);
+    internal static extern unsafe void StringArraySetAtGrow(CStringArray* p0, int p1, ATL.CStringW* p2);
 
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
+    [DllImport("libc", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void AnsiStringDestruct(ATL.i* p0);
 
-    [DllImport("", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("libc", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void WideStringDestruct(ATL.d* p0);
+    internal static extern unsafe void WideStringDestruct(ATL.CStringW* p0);
 
-    [DllImport("", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("libc", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void StringArraySetAtGrow(CStringArray* p0, int p1, sbyte* p2);
 
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
+    [DllImport("libc", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
     internal static extern unsafe void StringArrayDestruct(CStringArray* p0);
 
-    [DllImport("", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
+    [DllImport("libc", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe CStringArray* StringArrayConstruct(CStringArray* p0);
 
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention= CallingConvention.StdCall, SetLastError= true)]
+    [DllImport("libc", CallingConvention= CallingConvention.StdCall, SetLastError= true)]
     internal static extern void AfxThrowInvalidArgException();
 
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
+    [DllImport("libc", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
     internal static extern unsafe sbyte* AnsiStringGetData(ATL.i* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("libc")]
     internal static extern unsafe void* _getFiberPtrId();
 
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
+    [DllImport("libc", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void _amsg_exit(int p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("libc")]
     internal static extern void __security_init_cookie();
 
-    [DllImport("", CallingConvention= CallingConvention.StdCall, SetLastError= true)]
+    [DllImport("libc", CallingConvention= CallingConvention.StdCall, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void Sleep(uint p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
+    [DllImport("libc", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
     internal static extern void _cexit();
 
-    [DllImport("", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
+    [DllImport("libc", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
-    [DllImport("", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
+    [DllImport("libc", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void terminate();
 
     /// <summary>
@@ -286,8 +251,8 @@ internal static unsafe partial class Module1
             }
             else
             {
-                *(int*)t = *(int*)_Right;
-                *(int*)_Right = 0;
+                *(void**)t = *(void**)_Right;
+                *(void**)_Right = null;
             }
             *(int*)((IntPtr)t + 16) = *(int*)((IntPtr)_Right + 16);
             *(int*)((IntPtr)t + 20) = *(int*)((IntPtr)_Right + 20);
@@ -408,7 +373,7 @@ internal static unsafe partial class Module1
         reference = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(in_reference);
         property = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(in_property);
         result = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateCatalogEvents.m_singleton.raise_OnGetUshortProperty(reference, property, ref value);
-        *(short*)out_value = (short)JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lv((int)value);
+        *(short*)out_value = (short)JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned((int)value);
         return JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(result);
     }
 
@@ -426,9 +391,7 @@ internal static unsafe partial class Module1
         reference = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(in_reference);
         property = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(in_property);
         result = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateCatalogEvents.m_singleton.raise_OnGetStringProperty(reference, property, ref value);
-        // The output slot is passed by reading it as a 32-bit integer, which assumes 4-byte
-        // pointers, that is a 32-bit process.
-        JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(*(int*)out_value, value);
+        JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(out_value, value);
         return JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(result);
     }
 
@@ -447,8 +410,7 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>
-    /// The native ulong here is 32 bits wide (uint), in line with the 32-bit pointer layout used
-    /// throughout this class.
+    /// The native ulong here is 32 bits wide (uint).
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool GetUlongProperty(sbyte* in_reference, sbyte* in_property, uint* out_value)
@@ -460,7 +422,7 @@ internal static unsafe partial class Module1
         reference = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(in_reference);
         property = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(in_property);
         result = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateCatalogEvents.m_singleton.raise_OnGetUlongProperty(reference, property, ref value);
-        *(int*)out_value = (int)JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lw(value);
+        *(int*)out_value = (int)JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertUnsigned(value);
         return JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(result);
     }
 
@@ -474,7 +436,7 @@ internal static unsafe partial class Module1
         reference = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(in_reference);
         property = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(in_property);
         result = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateCatalogEvents.m_singleton.raise_OnGetIntProperty(reference, property, ref value);
-        *out_value = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lv(value);
+        *out_value = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(value);
         return JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(result);
     }
 
@@ -507,10 +469,26 @@ internal static unsafe partial class Module1
         string equipType;
         string device = "";
         equipType = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(in_equipType);
-        typeValue = (ushort)JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lv((int)in_typeValue);
+        typeValue = (ushort)JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned((int)in_typeValue);
         result = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateCatalogEvents.m_singleton.raise_OnLookupDevice(equipType, typeValue, ref device);
-        JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(*(int*)out_device, device);
+        JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(out_device, device);
         return JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(result);
+    }
+
+    /// <summary>
+    /// Puts a question to the user through the host. The native argument strings are copied into a
+    /// managed array, and the answer the host reports is returned to the native caller.
+    /// </summary>
+    internal static unsafe int ShowMessageQuestion(int in_idError, CStringArray* in_argArray, int in_btnCode, int in_errorLevel)
+    {
+        int errorLevel;
+        int btnCode;
+        string[] argArray;
+        int idError = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(in_idError);
+        argArray = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(in_argArray);
+        btnCode = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(in_btnCode);
+        errorLevel = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(in_errorLevel);
+        return JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateEvents.m_singleton.raise_OnShowMessageQuestion(idError, argArray, btnCode, errorLevel));
     }
 
     /// <summary>
@@ -526,15 +504,15 @@ internal static unsafe partial class Module1
     {
         int labelId;
         int percentValue;
-        int mode = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lv(in_mode);
-        percentValue = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lv(in_percentValue);
-        labelId = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lv(in_labelId);
+        int mode = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(in_mode);
+        percentValue = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(in_percentValue);
+        labelId = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(in_labelId);
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateEvents.m_singleton.raise_OnUpdateProgressBar(mode, percentValue, labelId);
     }
 
     internal static int GetLastLocalModuleIndex()
     {
-        return JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lv(JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateEvents.m_singleton.raise_OnGetLastLocalModuleIndex());
+        return JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateEvents.m_singleton.raise_OnGetLastLocalModuleIndex());
     }
 
     /// <summary>
@@ -548,10 +526,28 @@ internal static unsafe partial class Module1
         int moduleIndex;
         byte[] buffer = new byte[0];
         size = 0;
-        moduleIndex = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lv(in_moduleIndex);
+        moduleIndex = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(in_moduleIndex);
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateEvents.m_singleton.raise_OnGetConfForSpecialModule(moduleIndex, ref buffer, ref size);
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(out_pConfForSpecialModule, buffer);
-        *out_sizeConfForSpecialModule = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lv(size);
+        *out_sizeConfForSpecialModule = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(size);
+    }
+
+    internal static unsafe void GetConfForDigitalModule(int in_moduleIndex, CByteArray* out_pConfForDigitalModule, int* out_refAdress, int* out_functionalLevel, int* out_additionalModuleType)
+    {
+        int additionalModuleType;
+        int functionalLevel;
+        int refAdress;
+        int moduleIndex;
+        byte[] buffer = new byte[0];
+        refAdress = 0;
+        functionalLevel = 0;
+        additionalModuleType = 0;
+        moduleIndex = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(in_moduleIndex);
+        JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateEvents.m_singleton.raise_OnGetConfForDigitalModule(moduleIndex, ref buffer, ref refAdress, ref functionalLevel, ref additionalModuleType);
+        JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(out_pConfForDigitalModule, buffer);
+        *out_refAdress = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(refAdress);
+        *out_functionalLevel = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(functionalLevel);
+        *out_additionalModuleType = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(additionalModuleType);
     }
 
     internal static unsafe void GetQFallBackForSpecialModule(int in_moduleIndex, CByteArray* out_pQfallback, int* out_sizeQfallback)
@@ -560,30 +556,26 @@ internal static unsafe partial class Module1
         int moduleIndex;
         byte[] buffer = new byte[0];
         size = 0;
-        moduleIndex = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lv(in_moduleIndex);
+        moduleIndex = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(in_moduleIndex);
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateEvents.m_singleton.raise_OnGetQFallBackForSpecialModule(moduleIndex, ref buffer, ref size);
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(out_pQfallback, buffer);
-        *out_sizeQfallback = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lv(size);
+        *out_sizeQfallback = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(size);
     }
 
-    /// <summary>
-    /// The askLogDir argument is not passed on; the host always receives the converted value of
-    /// false.
-    /// </summary>
     internal static unsafe void GetAppDataDirectory(ushort** out_w_appDataDirectory, [MarshalAs(UnmanagedType.U1)] bool askLogDir)
     {
         bool askLog;
         string directory = "";
-        askLog = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(false);
+        askLog = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(askLogDir);
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateEvents.m_singleton.raise_OnGetAppDataDirectory(ref directory, askLog);
-        JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(*(int*)out_w_appDataDirectory, directory);
+        JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(out_w_appDataDirectory, directory);
     }
 
     internal static unsafe void GetModbusDrvPath(sbyte** out_modbusDrvPath)
     {
         string path = "";
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateEvents.m_singleton.raise_OnGetModbusDrvPath(ref path);
-        JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(*(int*)out_modbusDrvPath, path);
+        JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(out_modbusDrvPath, path);
     }
 
     internal static unsafe void GetShowComLog(bool* out_isShowComLog)
@@ -614,23 +606,23 @@ internal static unsafe partial class Module1
         configurationBufferSize = 0;
         memoryBuffer = new byte[0];
         memoryBufferSize = 0;
-        applicationStartAddress = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lw(in_applicationStartAddress);
-        confStartAddress = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lw(in_confStartAddress);
-        memoryStartAddress = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lw(in_memoryStartAddress);
+        applicationStartAddress = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertUnsigned(in_applicationStartAddress);
+        confStartAddress = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertUnsigned(in_confStartAddress);
+        memoryStartAddress = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertUnsigned(in_memoryStartAddress);
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateEvents.m_singleton.raise_OnGetGetDisplayBuffer(applicationStartAddress, confStartAddress, memoryStartAddress, ref applicationBuffer, ref applicationBufferSize, ref configurationBuffer, ref configurationBufferSize, ref memoryBuffer, ref memoryBufferSize);
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(out_pApplicationBuffer, applicationBuffer);
-        *out_applicationBufferSize = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lv(applicationBufferSize);
+        *out_applicationBufferSize = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(applicationBufferSize);
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(out_pConfigurationBuffer, configurationBuffer);
-        *out_configurationBufferSize = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lv(configurationBufferSize);
+        *out_configurationBufferSize = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(configurationBufferSize);
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(out_pMemoryBuffer, memoryBuffer);
-        *out_memoryBufferSize = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lv(memoryBufferSize);
+        *out_memoryBufferSize = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(memoryBufferSize);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsFamilyActivated(int in_productFamily)
     {
         bool activated;
-        int productFamily = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lv(in_productFamily);
+        int productFamily = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(in_productFamily);
         activated = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateEvents.m_singleton.raise_OnGetIsFamilyActivated(productFamily);
         return JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(activated);
     }
@@ -639,14 +631,14 @@ internal static unsafe partial class Module1
     {
         string language = "";
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateEvents.m_singleton.raise_OnGetSmbLanguage(ref language);
-        JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(*(int*)out_smbLanguage, language);
+        JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(out_smbLanguage, language);
     }
 
     internal static unsafe void GetCatalogPath(sbyte** out_catalogPath)
     {
         string path = "";
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateEvents.m_singleton.raise_OnGetCatalogPath(ref path);
-        JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(*(int*)out_catalogPath, path);
+        JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(out_catalogPath, path);
     }
 
     internal static unsafe void GetDefaultPlc(sbyte** out_defaultPlcPartNumber, ushort* out_defaultPlcHardwareId)
@@ -655,8 +647,8 @@ internal static unsafe partial class Module1
         string partNumber = "";
         hardwareId = 0;
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateEvents.m_singleton.raise_OnGetDefaultPlc(ref partNumber, ref hardwareId);
-        JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(*(int*)out_defaultPlcPartNumber, partNumber);
-        *(short*)out_defaultPlcHardwareId = (short)JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lv((int)hardwareId);
+        JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(out_defaultPlcPartNumber, partNumber);
+        *(short*)out_defaultPlcHardwareId = (short)JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned((int)hardwareId);
     }
 
     /// <summary>
@@ -669,7 +661,7 @@ internal static unsafe partial class Module1
         int requestCode;
         int timeoutSec = 0;
         timeoutUSec = 0;
-        requestCode = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lv(in_umasRequestCode);
+        requestCode = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(in_umasRequestCode);
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateEvents.m_singleton.raise_OnGetUmasRequestTimeout(requestCode, ref timeoutSec, ref timeoutUSec);
         *out_timeoutSec = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(timeoutSec);
         *out_timeoutUSec = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(timeoutUSec);
@@ -693,7 +685,7 @@ internal static unsafe partial class Module1
         size = 0;
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateEvents.m_singleton.raise_OnGetFallbackEthIp(ref buffer, ref size);
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(out_pQfallback, buffer);
-        *out_sizeQfallback = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lv(size);
+        *out_sizeQfallback = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(size);
     }
 
     internal static unsafe void GetFallbackModbusMapping(CByteArray* out_pQfallback, int* out_sizeQfallback)
@@ -703,7 +695,7 @@ internal static unsafe partial class Module1
         size = 0;
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateEvents.m_singleton.raise_OnGetFallbackModbusMapping(ref buffer, ref size);
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(out_pQfallback, buffer);
-        *out_sizeQfallback = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lv(size);
+        *out_sizeQfallback = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(size);
     }
 
     /// <summary>
@@ -720,7 +712,7 @@ internal static unsafe partial class Module1
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateEvents.m_singleton.raise_OnGetSmsCommandBuffer(ref encodingAndLen, ref buffer, ref size);
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(out_encodingAndLen, encodingAndLen);
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(out_pSmsCommandBuffer, buffer);
-        *out_sizeSmsCommandBuffer = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lv(size);
+        *out_sizeSmsCommandBuffer = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(size);
     }
 
     internal static unsafe void GetSmsMessageBuffer(CWordArray* out_encodingAndLen, CByteArray* out_pSmsMessageBuffer, int* out_sizeSmsMessageBuffer)
@@ -733,7 +725,7 @@ internal static unsafe partial class Module1
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateEvents.m_singleton.raise_OnGetSmsMessageBuffer(ref encodingAndLen, ref buffer, ref size);
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(out_encodingAndLen, encodingAndLen);
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(out_pSmsMessageBuffer, buffer);
-        *out_sizeSmsMessageBuffer = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lv(size);
+        *out_sizeSmsMessageBuffer = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(size);
     }
 
     internal static unsafe void GetSmsPhoneBuffer(CByteArray* out_pSmsPhoneBuffer, int* out_sizeSmsPhoneBuffer)
@@ -743,7 +735,7 @@ internal static unsafe partial class Module1
         size = 0;
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateEvents.m_singleton.raise_OnGetSmsPhoneBuffer(ref buffer, ref size);
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(out_pSmsPhoneBuffer, buffer);
-        *out_sizeSmsPhoneBuffer = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lv(size);
+        *out_sizeSmsPhoneBuffer = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(size);
     }
 
     /// <summary>
@@ -756,9 +748,9 @@ internal static unsafe partial class Module1
         bool result;
         ushort fctLevel;
         ushort oldFctLevel = 0;
-        fctLevel = (ushort)JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lv((int)in_fctLevel);
+        fctLevel = (ushort)JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned((int)in_fctLevel);
         result = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateEvents.m_singleton.raise_OnSetCatalogVersion(fctLevel, ref oldFctLevel);
-        *(short*)out_oldFctLevel = (short)JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.lv((int)oldFctLevel);
+        *(short*)out_oldFctLevel = (short)JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned((int)oldFctLevel);
         return JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(result);
     }
 
@@ -1065,15 +1057,14 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Allocates a GCHandle with no target and stores it in the first 32-bit field of t. This
-    /// assumes a 32-bit process.
+    /// Allocates a GCHandle with no target and stores it in the first, pointer-sized field of t.
     /// </summary>
     [SecuritySafeCritical]
     [DebuggerStepThrough]
     internal static unsafe bd* GcRootCreate(bd* t)
     {
         var handlePtr = (IntPtr)GCHandle.Alloc(null);
-        *(int*)t = (int)handlePtr.ToPointer();
+        *(IntPtr*)t = handlePtr;
         return t;
     }
 
@@ -1083,17 +1074,17 @@ internal static unsafe partial class Module1
     {
         // Frees the handle and zeroes the field. Calling this again on the same t would pass a
         // zero handle.
-        var handlePtr = new IntPtr(*(int*)t);
+        var handlePtr = *(IntPtr*)t;
         GCHandle gCHandle = (GCHandle)handlePtr;
         gCHandle.Free();
-        *(int*)t = 0;
+        *(IntPtr*)t = IntPtr.Zero;
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static unsafe bd* GcRootSet(bd* t, string errorMessage)
     {
-        var handlePtr = new IntPtr(*(int*)t);
+        var handlePtr = *(IntPtr*)t;
         GCHandle gCHandle = (GCHandle)handlePtr;
         gCHandle.Target = errorMessage;
         return t;
@@ -1102,7 +1093,7 @@ internal static unsafe partial class Module1
     [SecuritySafeCritical]
     internal static unsafe string GcRootGet(bd* t)
     {
-        var handlePtr = new IntPtr(*(int*)t);
+        var handlePtr = *(IntPtr*)t;
         GCHandle gCHandle = (GCHandle)handlePtr;
         return (string)gCHandle.Target;
     }

@@ -90,6 +90,31 @@ namespace JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator
             return returnArr.ToArray();
         }
 
+        // Managed to native string management: the slot receives a newly allocated NUL-terminated
+        // copy, narrow or wide.
+        unsafe public static void Convert(sbyte** slot, string text)
+        {
+            *slot = (sbyte*)Marshal.StringToHGlobalAnsi(text);
+        }
+
+        unsafe public static void Convert(ushort** slot, string text)
+        {
+            *slot = (ushort*)Marshal.StringToHGlobalUni(text);
+        }
+
+        // std::vector<std::string> type management
+        unsafe public static void Convert(std.g* vecStd, string[] in_data)
+        {
+            // Appends each string in order after the elements already held; an empty input leaves
+            // the vector unchanged.
+            for (int i = 0; i < in_data.Length; i++)
+            {
+                IntPtr text = Marshal.StringToHGlobalAnsi(in_data[i]);
+                vecStd->push_back((sbyte*)text);
+                Marshal.FreeHGlobal(text);
+            }
+        }
+
         private void ReleaseResources()
         {
         }
