@@ -48,7 +48,7 @@ namespace b
 
     public class ModuleUninitializer
     {
-        public static readonly ModuleUninitializer _ModuleUninitializer = new ModuleUninitializer();
+        public static ModuleUninitializer _ModuleUninitializer = new ModuleUninitializer();
 
         public void AddHandler(EventHandler handler)
         {
