@@ -31,9 +31,10 @@ public unsafe class NativeStringTests
         std.g ids = EquipIds();
         std.j shortCopy, longCopy;
         sbyte* longText = ids.at(1)->c_str();
+        Module1.StringConstruct(null, null, ids.at(0));
+        Assert.Equal(Short, new string(ids.at(0)->c_str()));
         Module1.StringConstruct(null, &shortCopy, ids.at(0));
         Module1.StringConstruct(null, &longCopy, ids.at(1));
-        Module1.StringConstruct(null, null, ids.at(0));
         Assert.Equal(Short, new string(shortCopy.c_str()));
         Assert.Equal(Long, new string(longCopy.c_str()));
         Assert.True(longCopy.c_str() == longText);
