@@ -852,9 +852,10 @@ internal static unsafe partial class Module1
     {
         int result;
         // Because && binds tighter than ||, the startup-state check applies only to the second
-        // branch. Initialization is needed either when the first condition holds and fe is unset,
-        // or when the second holds, fg is unset and native startup has not begun.
-        if (Module1.jg() && !Module1.fe || Module1.jh() && !Module1.fg && Module1.__native_startup_state == __enative_startup_state.__uninitialized)
+        // branch. Initialization is needed either when the first condition holds and
+        // initializedPerProcess is unset, or when the second holds,
+        // initializedNativeFromConstructor is unset and native startup has not begun.
+        if (Module1.HasPerProcess() && !Module1.initializedPerProcess || Module1.HasNative() && !Module1.initializedNativeFromConstructor && Module1.__native_startup_state == __enative_startup_state.__uninitialized)
         {
             result = 1;
         }
@@ -868,7 +869,7 @@ internal static unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool GetInitializedFlag()
     {
-        return Module1.ff;
+        return Module1.initialized;
     }
 
     internal static void ResetDomainInitialized()
@@ -910,7 +911,7 @@ internal static unsafe partial class Module1
     internal static unsafe void InitializeDefaultAppDomain(b.LanguageSupport* t)
     {
         Module1.GcRootSet((bd*)t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        Module1.jk();
+        Module1.InitializePerProcess();
     }
 
     [SecurityCritical]
@@ -928,22 +929,22 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Runs the exit callbacks and clears fe. _cexit runs and native startup goes back to
-    /// uninitialized only when fk is set, and fk is cleared then so this cannot repeat. fg is
-    /// always cleared last.
+    /// Runs the exit callbacks and clears initializedPerProcess. _cexit runs and native startup
+    /// goes back to uninitialized only when initializedNative is set, and initializedNative is
+    /// cleared then so this cannot repeat. initializedNativeFromConstructor is always cleared last.
     /// </summary>
     [SecurityCritical]
     internal static unsafe int UninitializeDefaultDomain(void* cookie)
     {
         Module1._exit_callback();
-        Module1.fe = false;
-        if (Module1.fk)
+        Module1.initializedPerProcess = false;
+        if (Module1.initializedNative)
         {
             Module1._cexit();
             Module1.__native_startup_state = __enative_startup_state.__uninitialized;
-            Module1.fk = false;
+            Module1.initializedNative = false;
         }
-        Module1.fg = false;
+        Module1.initializedNativeFromConstructor = false;
         return 0;
     }
 
@@ -956,13 +957,13 @@ internal static unsafe partial class Module1
         // only after the domain was initialized.
         if (Module1.domainInitialized != 0 && Interlocked.Exchange(ref Module1.domainUninitialized, 1) == 0)
         {
-            // The decrement happens before the app-domain callbacks run, but kb runs after them,
-            // and only for the last domain out.
-            var last = Interlocked.Decrement(ref Module1.fh) == 0;
+            // The decrement happens before the app-domain callbacks run, but
+            // UninitializeInDefaultDomain runs after them, and only for the last domain out.
+            var last = Interlocked.Decrement(ref Module1.initializedDomainCount) == 0;
             Module1.UninitializeAppDomain();
             if (last)
             {
-                Module1.kb();
+                Module1.UninitializeInDefaultDomain();
             }
         }
     }
@@ -978,11 +979,11 @@ internal static unsafe partial class Module1
     {
         try
         {
-            var last = Interlocked.Decrement(ref Module1.fh) == 0;
+            var last = Interlocked.Decrement(ref Module1.initializedDomainCount) == 0;
             Module1.UninitializeAppDomain();
             if (last)
             {
-                Module1.kb();
+                Module1.UninitializeInDefaultDomain();
             }
         }
         catch (Exception exception)
@@ -1031,10 +1032,10 @@ internal static unsafe partial class Module1
             }
             finally
             {
-                Interlocked.Increment(ref Module1.fh);
+                Interlocked.Increment(ref Module1.initializedDomainCount);
                 incremented = true;
             }
-            Module1.jy(t);
+            Module1.InitializeStages(t);
         }
         catch (Exception exception)
         {
@@ -1115,7 +1116,7 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>
-    /// The handle pointer is cleared before ko runs, so a lock is never read back through an
+    /// The handle pointer is cleared before SetLock runs, so a lock is never read back through an
     /// earlier handle.
     /// </summary>
     [DebuggerStepThrough]
@@ -1123,7 +1124,7 @@ internal static unsafe partial class Module1
     internal static unsafe void CreateLock(object value)
     {
         Module1.lockHandle = (void*)IntPtr.Zero;
-        Module1.ko(value);
+        Module1.SetLock(value);
     }
 
     [SecuritySafeCritical]
@@ -1132,7 +1133,7 @@ internal static unsafe partial class Module1
     internal static bool IsLockCreated()
     {
         int created;
-        if (Module1.kp() == null)
+        if (Module1.GetLock() == null)
         {
             created = 0;
         }
@@ -1163,11 +1164,11 @@ internal static unsafe partial class Module1
     [SecurityCritical]
     internal static void RemoveLockReference()
     {
-        // When the count drops to 0, kq runs. A decrement below zero goes unchecked.
+        // When the count drops to 0, DestroyLock runs. A decrement below zero goes unchecked.
         Module1.lockCount = Module1.lockCount - 1;
         if (Module1.lockCount == 0)
         {
-            Module1.kq();
+            Module1.DestroyLock();
         }
     }
 
@@ -1205,9 +1206,9 @@ internal static unsafe partial class Module1
         if (Module1.EnterLock() == flag)
         {
             var iptr = Marshal.AllocHGlobal(128);
-            Module1.fp = (delegate*<void>*)EncodePointer(iptr.ToPointer());
-            Module1.fq = Module1.fp;
-            Module1.fo = 32;
+            Module1.__onexitbegin_m = (delegate*<void>*)EncodePointer(iptr.ToPointer());
+            Module1.__onexitend_m = Module1.__onexitbegin_m;
+            Module1.__exit_list_size_m = 32;
             num = 1;
         }
         return num;

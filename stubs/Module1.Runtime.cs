@@ -12,20 +12,16 @@ internal static unsafe partial class Module1
     internal static uint __native_vcclrit_reason = uint.MaxValue;
     internal static __enative_startup_state __native_startup_state;
 
-    // Per-process part initialised.
-    internal static bool fe;
+    internal static bool initializedPerProcess;
     // The flag GetInitializedFlag reads.
-    internal static bool ff;
-    // Native part initialised from the module constructor.
-    internal static bool fg;
-    // Count of initialised domains.
-    internal static int fh;
-    // Native part initialised.
-    internal static bool fk;
+    internal static bool initialized;
+    internal static bool initializedNativeFromConstructor;
+    internal static int initializedDomainCount;
+    internal static bool initializedNative;
     // Size and encoded begin and end of the process exit list.
-    internal static uint fo;
-    internal static delegate*<void>* fp;
-    internal static delegate*<void>* fq;
+    internal static uint __exit_list_size_m;
+    internal static delegate*<void>* __onexitbegin_m;
+    internal static delegate*<void>* __onexitend_m;
 
     [ModuleInitializer]
     internal static void ModuleConstructor()
@@ -44,28 +40,28 @@ internal static unsafe partial class Module1
 
     // Per-process initialisation: the process exit list.
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool jg()
+    internal static bool HasPerProcess()
     {
         return true;
     }
 
     // Native initialisers: none run on this platform.
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool jh()
+    internal static bool HasNative()
     {
         return false;
     }
 
-    internal static void jk()
+    internal static void InitializePerProcess()
     {
         if (Module1.NeedsInitialization())
         {
             Module1._initatexit_m();
-            Module1.fe = true;
+            Module1.initializedPerProcess = true;
         }
     }
 
-    internal static void jy(b.LanguageSupport* t)
+    internal static void InitializeStages(b.LanguageSupport* t)
     {
         Module1.isDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
         if (Module1.isDefaultDomain)
@@ -77,23 +73,23 @@ internal static unsafe partial class Module1
         Module1.InitializeUninitializer(t);
     }
 
-    internal static void kb()
+    internal static void UninitializeInDefaultDomain()
     {
         Module1.UninitializeDefaultDomain(null);
     }
 
-    internal static void ko(object value)
+    internal static void SetLock(object value)
     {
         Module1.lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
     }
 
-    internal static object kp()
+    internal static object GetLock()
     {
         ValueType handle = Module1.GetLockHandle();
         return handle == null ? null : ((GCHandle)handle).Target;
     }
 
-    internal static void kq()
+    internal static void DestroyLock()
     {
         ((GCHandle)Module1.GetLockHandle()).Free();
         Module1.lockHandle = null;
@@ -101,7 +97,7 @@ internal static unsafe partial class Module1
 
     internal static void _exit_callback()
     {
-        Module1.FreeExitList(ref Module1.fp, ref Module1.fq, ref Module1.fo);
+        Module1.FreeExitList(ref Module1.__onexitbegin_m, ref Module1.__onexitend_m, ref Module1.__exit_list_size_m);
     }
 
     internal static void _app_exit_callback()

@@ -10,9 +10,9 @@ public unsafe class StartupTests
     static void AssertStarted()
     {
         Assert.Equal(1, Module1.domainInitialized);
-        Assert.Equal(1, Module1.fh);
-        Assert.True(Module1.fp != null);
-        Assert.Equal(32u, Module1.fo);
+        Assert.Equal(1, Module1.initializedDomainCount);
+        Assert.True(Module1.__onexitbegin_m != null);
+        Assert.Equal(32u, Module1.__exit_list_size_m);
         Assert.True(Module1.__onexitbegin_app_domain != null);
         Assert.Equal(32u, Module1.__exit_list_size_app_domain);
         Assert.True(Module1.IsLockCreated());
@@ -22,8 +22,8 @@ public unsafe class StartupTests
 
     static void AssertShutDown()
     {
-        Assert.Equal(0, Module1.fh);
-        Assert.True(Module1.fp == null);
+        Assert.Equal(0, Module1.initializedDomainCount);
+        Assert.True(Module1.__onexitbegin_m == null);
         Assert.True(Module1.__onexitbegin_app_domain == null);
         Assert.Equal(0, Module1.lockCount);
         Assert.False(Module1.IsLockCreated());
@@ -116,9 +116,9 @@ public unsafe class StartupTests
     [Fact]
     public void InitializationIsNeededOnlyWhenThePerProcessPartIsNotDoneAndTheReasonDecides()
     {
-        Module1.fe = false;
+        Module1.initializedPerProcess = false;
         Assert.True(Module1.NeedsInitialization());
-        Module1.fe = true;
+        Module1.initializedPerProcess = true;
         Assert.False(Module1.NeedsInitialization());
 
         try
