@@ -13,22 +13,22 @@ internal static unsafe partial class Module1
     internal static int domainUninitialized;
 
     [FixedAddressValueType]
-    internal static b.Progress.State vtablesInitState;
+    internal static CrtImplementationDetails.Progress.State vtablesInitState;
 
     [FixedAddressValueType]
     internal static bool isDefaultDomain;
 
     [FixedAddressValueType]
-    internal static b.Progress.State processInitState;
+    internal static CrtImplementationDetails.Progress.State processInitState;
 
     [FixedAddressValueType]
     internal static int domainInitialized;
 
     [FixedAddressValueType]
-    internal static b.Progress.State nativeInitState;
+    internal static CrtImplementationDetails.Progress.State nativeInitState;
 
     [FixedAddressValueType]
-    internal static b.Progress.State appDomainInitState;
+    internal static CrtImplementationDetails.Progress.State appDomainInitState;
 
     [FixedAddressValueType]
     internal static uint __exit_list_size_app_domain;
@@ -65,11 +65,11 @@ internal static unsafe partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("libc", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
-    internal static extern unsafe sbyte* AnsiStringGetBuffer(ATL.i* p0);
+    internal static extern unsafe sbyte* AnsiStringGetBuffer(ATL.CStringA* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("libc", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
-    internal static extern unsafe void AnsiStringReleaseBuffer(ATL.i* p0, int p1);
+    internal static extern unsafe void AnsiStringReleaseBuffer(ATL.CStringA* p0, int p1);
 
     [DllImport("libc", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
@@ -101,7 +101,7 @@ internal static unsafe partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("libc", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
-    internal static extern unsafe ATL.i* AnsiStringConstruct(ATL.i* p0, ATL.IAtlStringMgr* p1);
+    internal static extern unsafe ATL.CStringA* AnsiStringConstruct(ATL.CStringA* p0, ATL.IAtlStringMgr* p1);
 
     [DllImport("libc", CallingConvention= CallingConvention.Cdecl, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
@@ -157,7 +157,7 @@ internal static unsafe partial class Module1
 
     [DllImport("libc", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void AnsiStringDestruct(ATL.i* p0);
+    internal static extern unsafe void AnsiStringDestruct(ATL.CStringA* p0);
 
     [DllImport("libc", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
     [SuppressUnmanagedCodeSecurity]
@@ -181,7 +181,7 @@ internal static unsafe partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("libc", CallingConvention= CallingConvention.ThisCall, SetLastError= true)]
-    internal static extern unsafe sbyte* AnsiStringGetData(ATL.i* p0);
+    internal static extern unsafe sbyte* AnsiStringGetData(ATL.CStringA* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("libc")]
@@ -216,7 +216,7 @@ internal static unsafe partial class Module1
     /// the data lives in a separate heap block, so only then is that block freed. Capacity 15 with
     /// length 0 and a leading zero byte is the inline empty form.
     /// </summary>
-    internal static unsafe void StringTidy(std.j* t)
+    internal static unsafe void StringTidy(std.basic_string* t)
     {
         if (16u <= (uint)(*(int*)((IntPtr)t + 20)))
         {
@@ -231,7 +231,7 @@ internal static unsafe partial class Module1
     /// Moves _Right into t and leaves _Right empty. Assigning a string to itself is a no-op, so the
     /// later reset of _Right cannot wipe t.
     /// </summary>
-    internal static unsafe std.j* StringAssignMove(std.j* t, std.j* _Right)
+    internal static unsafe std.basic_string* StringAssignMove(std.basic_string* t, std.basic_string* _Right)
     {
         if ((IntPtr)t != (IntPtr)_Right)
         {
@@ -268,7 +268,7 @@ internal static unsafe partial class Module1
     /// including the one at the length. A null pointer always gives false.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool StringInside(std.j* t, sbyte* _Ptr)
+    internal static unsafe bool StringInside(std.basic_string* t, sbyte* _Ptr)
     {
         if (_Ptr != null)
         {
@@ -306,7 +306,7 @@ internal static unsafe partial class Module1
         return false;
     }
 
-    internal static unsafe void ListFreeNode(std.p* t, std.n._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void ListFreeNode(std.list* t, std._List_nod._Node* _Ptr, uint __unnamed001)
     {
         Module1.delete(_Ptr);
     }
@@ -316,9 +316,9 @@ internal static unsafe partial class Module1
     /// nothing is built. The flag is set only after the move, so the finally block runs its cleanup
     /// only when the move threw.
     /// </summary>
-    internal static unsafe void StringConstruct(std.o* _Alval, std.j* _Pdest, std.j* _Src)
+    internal static unsafe void StringConstruct(std.allocator* _Alval, std.basic_string* _Pdest, std.basic_string* _Src)
     {
-        std.j* t = _Pdest;
+        std.basic_string* t = _Pdest;
         var flag = false;
         try
         {
@@ -445,7 +445,7 @@ internal static unsafe partial class Module1
     /// host leaves the array untouched, the native array receives an empty array.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool GetEquipIds(sbyte* in_equipType, std.g* out_references)
+    internal static unsafe bool GetEquipIds(sbyte* in_equipType, std.vector* out_references)
     {
         bool result;
         string equipType;
@@ -758,7 +758,7 @@ internal static unsafe partial class Module1
     /// Frees only the first pointer field of the vector, its storage block. It does not clear that
     /// pointer, so the vector must not be used afterwards.
     /// </summary>
-    internal static unsafe void FreeVectorBuffer(std.m* t)
+    internal static unsafe void FreeVectorBuffer(std._Vector_val* t)
     {
         Module1.delete(*(void**)t);
     }
@@ -811,22 +811,22 @@ internal static unsafe partial class Module1
 
     internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
     {
-        throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+        throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
     }
 
     internal static void ThrowModuleLoadException(string errorMessage)
     {
-        throw new b.ModuleLoadException(errorMessage);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
     }
 
     internal static void ThrowModuleLoadException(string errorMessage, Exception innerException)
     {
-        throw new b.ModuleLoadException(errorMessage, innerException);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
     }
 
     internal static void RegisterUninitializeHandler(EventHandler handler)
     {
-        b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+        CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
 
     [SecuritySafeCritical]
@@ -889,36 +889,36 @@ internal static unsafe partial class Module1
 
     internal static void ResetNativeInitState()
     {
-        Module1.nativeInitState = b.Progress.State.NotStarted;
+        Module1.nativeInitState = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     internal static void ResetProcessInitState()
     {
-        Module1.processInitState = b.Progress.State.NotStarted;
+        Module1.processInitState = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     internal static void ResetAppDomainInitState()
     {
-        Module1.appDomainInitState = b.Progress.State.NotStarted;
+        Module1.appDomainInitState = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     internal static void ResetVtablesInitState()
     {
-        Module1.vtablesInitState = b.Progress.State.NotStarted;
+        Module1.vtablesInitState = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     [SecurityCritical]
-    internal static unsafe void InitializeDefaultAppDomain(b.LanguageSupport* t)
+    internal static unsafe void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* t)
     {
-        Module1.GcRootSet((bd*)t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        Module1.GcRootSet((gcroot*)t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         Module1.InitializePerProcess();
     }
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void InitializeUninitializer(b.LanguageSupport* t)
+    internal static unsafe void InitializeUninitializer(CrtImplementationDetails.LanguageSupport* t)
     {
-        Module1.GcRootSet((bd*)t, "The C++ module failed to load during registration for the unload events.\n");
+        Module1.GcRootSet((gcroot*)t, "The C++ module failed to load during registration for the unload events.\n");
         Module1.RegisterUninitializeHandler(new EventHandler(Module1.DomainUnload));
     }
 
@@ -975,7 +975,7 @@ internal static unsafe partial class Module1
     [SecurityCritical]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [DebuggerStepThrough]
-    internal static unsafe void Cleanup(b.LanguageSupport* t, Exception innerException)
+    internal static unsafe void Cleanup(CrtImplementationDetails.LanguageSupport* t, Exception innerException)
     {
         try
         {
@@ -997,16 +997,16 @@ internal static unsafe partial class Module1
     }
 
     [SecurityCritical]
-    internal static unsafe b.LanguageSupport* LanguageSupportCreate(b.LanguageSupport* t)
+    internal static unsafe CrtImplementationDetails.LanguageSupport* LanguageSupportCreate(CrtImplementationDetails.LanguageSupport* t)
     {
-        Module1.GcRootCreate((bd*)t);
+        Module1.GcRootCreate((gcroot*)t);
         return t;
     }
 
     [SecurityCritical]
-    internal static unsafe void LanguageSupportDestroy(b.LanguageSupport* t)
+    internal static unsafe void LanguageSupportDestroy(CrtImplementationDetails.LanguageSupport* t)
     {
-        Module1.GcRootFree((bd*)t);
+        Module1.GcRootFree((gcroot*)t);
     }
 
     /// <summary>
@@ -1016,13 +1016,13 @@ internal static unsafe partial class Module1
     [DebuggerStepThrough]
     [SecurityCritical]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal static unsafe void Initialize(b.LanguageSupport* t)
+    internal static unsafe void Initialize(CrtImplementationDetails.LanguageSupport* t)
     {
         var incremented = false;
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
-            Module1.GcRootSet((bd*)t, "The C++ module failed to load.\n");
+            Module1.GcRootSet((gcroot*)t, "The C++ module failed to load.\n");
             // The increment sits in a finally of a constrained region so it cannot be cut off by a
             // thread abort. The flag then matches whether the count was raised, and Cleanup
             // decrements only in that case.
@@ -1045,7 +1045,7 @@ internal static unsafe partial class Module1
             }
             // Throws with the message currently held in the GC handle, which is the message of the
             // last stage reached.
-            Module1.ThrowModuleLoadException(Module1.GcRootGet((bd*)t), exception);
+            Module1.ThrowModuleLoadException(Module1.GcRootGet((gcroot*)t), exception);
         }
         catch
         {
@@ -1053,7 +1053,7 @@ internal static unsafe partial class Module1
             {
                 Module1.Cleanup(t, null);
             }
-            Module1.ThrowModuleLoadException(Module1.GcRootGet((bd*)t), null);
+            Module1.ThrowModuleLoadException(Module1.GcRootGet((gcroot*)t), null);
         }
     }
 
@@ -1062,7 +1062,7 @@ internal static unsafe partial class Module1
     /// </summary>
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal static unsafe bd* GcRootCreate(bd* t)
+    internal static unsafe gcroot* GcRootCreate(gcroot* t)
     {
         var handlePtr = (IntPtr)GCHandle.Alloc(null);
         *(IntPtr*)t = handlePtr;
@@ -1071,7 +1071,7 @@ internal static unsafe partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void GcRootFree(bd* t)
+    internal static unsafe void GcRootFree(gcroot* t)
     {
         // Frees the handle and zeroes the field. Calling this again on the same t would pass a
         // zero handle.
@@ -1083,7 +1083,7 @@ internal static unsafe partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe bd* GcRootSet(bd* t, string errorMessage)
+    internal static unsafe gcroot* GcRootSet(gcroot* t, string errorMessage)
     {
         var handlePtr = *(IntPtr*)t;
         GCHandle gCHandle = (GCHandle)handlePtr;
@@ -1092,7 +1092,7 @@ internal static unsafe partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe string GcRootGet(bd* t)
+    internal static unsafe string GcRootGet(gcroot* t)
     {
         var handlePtr = *(IntPtr*)t;
         GCHandle gCHandle = (GCHandle)handlePtr;
@@ -1236,7 +1236,7 @@ internal static unsafe partial class Module1
     [DebuggerStepThrough]
     internal static ModuleHandle GetThisModuleHandle()
     {
-        return typeof(b.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     /// <summary>

@@ -1,5 +1,5 @@
 // Stand-in for the ATL string types: CStringW holds a native NUL-terminated UTF-16 copy of its
-// text; i (CStringA) and IAtlStringMgr are only named in extern signatures.
+// text; CStringA and IAtlStringMgr are only named in extern signatures.
 using System.Runtime.InteropServices;
 
 namespace ATL
@@ -19,7 +19,7 @@ namespace ATL
         }
     }
 
-    public struct i
+    public struct CStringA
     {
     }
 

@@ -1,14 +1,14 @@
 // Stand-in for the C++/CLI runtime's types that Module1's start-up code uses: the progress states,
-// LanguageSupport and its gcroot (bd), the module load exceptions, the uninitializer that runs
+// LanguageSupport and its gcroot, the module load exceptions, the uninitializer that runs
 // handlers at process exit, and a type of this module.
 using System;
 
-public struct bd
+public struct gcroot
 {
     public IntPtr m_handle;
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
     public struct Progress
     {
@@ -22,7 +22,7 @@ namespace b
 
     public struct LanguageSupport
     {
-        public bd m_errorMessage;
+        public gcroot m_errorMessage;
     }
 
     public class ModuleLoadException : Exception

@@ -26,7 +26,7 @@ internal static unsafe partial class Module1
     [ModuleInitializer]
     internal static void ModuleConstructor()
     {
-        b.LanguageSupport languageSupport;
+        CrtImplementationDetails.LanguageSupport languageSupport;
         Module1.LanguageSupportCreate(&languageSupport);
         try
         {
@@ -61,7 +61,7 @@ internal static unsafe partial class Module1
         }
     }
 
-    internal static void InitializeStages(b.LanguageSupport* t)
+    internal static void InitializeStages(CrtImplementationDetails.LanguageSupport* t)
     {
         Module1.isDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
         if (Module1.isDefaultDomain)

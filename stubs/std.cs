@@ -1,13 +1,14 @@
-// Stand-in for the C++ standard library types that cross the bridge. j is std::string in the
-// layout Module1's helpers read: 16 bytes of inline text, or a heap pointer at offset 0 when the
-// capacity at offset 20 is 16 or more, and the length at offset 16. g is std::vector<std::string>,
-// storage pointer first. All memory comes from the C allocator. The other types are only named.
+// Stand-in for the C++ standard library types that cross the bridge. basic_string is std::string
+// in the layout Module1's helpers read: 16 bytes of inline text, or a heap pointer at offset 0 when
+// the capacity at offset 20 is 16 or more, and the length at offset 16. vector is
+// std::vector<std::string>, storage pointer first. All memory comes from the C allocator. The
+// other types are only named.
 using System.Runtime.InteropServices;
 
 namespace std
 {
     [StructLayout(LayoutKind.Sequential, Size = 24)]
-    public unsafe struct j
+    public unsafe struct basic_string
     {
         fixed sbyte _Buf[16];
         int _Mysize;
@@ -16,7 +17,7 @@ namespace std
         internal void assign(sbyte* text)
         {
             int length = MemoryMarshal.CreateReadOnlySpanFromNullTerminated((byte*)text).Length;
-            fixed (j* self = &this)
+            fixed (basic_string* self = &this)
             {
                 sbyte* data = (sbyte*)self;
                 _Myres = 15;
@@ -37,18 +38,18 @@ namespace std
 
         public sbyte* c_str()
         {
-            fixed (j* self = &this)
+            fixed (basic_string* self = &this)
             {
                 return _Myres < 16 ? (sbyte*)self : *(sbyte**)self;
             }
         }
     }
 
-    public unsafe struct g
+    public unsafe struct vector
     {
-        j* _Myfirst;
-        j* _Mylast;
-        j* _Myend;
+        basic_string* _Myfirst;
+        basic_string* _Mylast;
+        basic_string* _Myend;
 
         public void push_back(sbyte* text)
         {
@@ -56,7 +57,7 @@ namespace std
             if (_Mylast == _Myend)
             {
                 int capacity = count == 0 ? 4 : count * 2;
-                _Myfirst = (j*)NativeMemory.Realloc(_Myfirst, (nuint)(capacity * sizeof(j)));
+                _Myfirst = (basic_string*)NativeMemory.Realloc(_Myfirst, (nuint)(capacity * sizeof(basic_string)));
                 _Mylast = _Myfirst + count;
                 _Myend = _Myfirst + capacity;
             }
@@ -69,7 +70,7 @@ namespace std
             return (int)(_Mylast - _Myfirst);
         }
 
-        public j* at(int pos)
+        public basic_string* at(int pos)
         {
             return _Myfirst + pos;
         }
@@ -79,22 +80,22 @@ namespace std
     {
     }
 
-    public struct m
+    public struct _Vector_val
     {
     }
 
-    public struct n
+    public struct _List_nod
     {
         public struct _Node
         {
         }
     }
 
-    public struct o
+    public struct allocator
     {
     }
 
-    public struct p
+    public struct list
     {
     }
 }

@@ -23,7 +23,7 @@ static unsafe class Program
         bool found = Module1.GetStringProperty(Text("PLC-A"), Text("Name"), &name);
         Console.WriteLine($"GetStringProperty(PLC-A, Name): {found}, \"{new string(name)}\"");
 
-        std.g ids = default;
+        std.vector ids = default;
         found = Module1.GetEquipIds(Text("DI"), &ids);
         Console.Write($"GetEquipIds(DI): {found},");
         for (int i = 0; i < ids.size(); i++)

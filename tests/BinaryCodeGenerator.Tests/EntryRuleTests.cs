@@ -12,7 +12,7 @@ public unsafe class EntryRuleTests
         sbyte* slot = null;
         ushort* wide = null;
         ushort value = 1;
-        std.g ids = default;
+        std.vector ids = default;
         CByteArray conf = default;
         int size = -1;
         CStringArray arguments = default;

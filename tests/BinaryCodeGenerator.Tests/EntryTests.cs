@@ -57,7 +57,7 @@ public unsafe class EntryTests
         Catalog.OnGetEquipIds += handler;
         try
         {
-            std.g ids = default;
+            std.vector ids = default;
             Assert.True(Module1.GetEquipIds(Native.Text("DI"), &ids));
             Assert.Equal(2, ids.size());
             Assert.Equal("DI8", new string(ids.at(0)->c_str()));

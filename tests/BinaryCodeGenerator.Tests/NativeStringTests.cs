@@ -9,13 +9,13 @@ public unsafe class NativeStringTests
     const string Short = "DI8";
     const string Long = "DI16-long-reference";
 
-    static std.g EquipIds()
+    static std.vector EquipIds()
     {
         DelegateGetEquipIds handler = (string type, ref string[] ids) => { ids = new[] { Short, Long }; return true; };
         SwCompilerManagerEvents.CompilerCatalogDelegate.OnGetEquipIds += handler;
         try
         {
-            std.g ids = default;
+            std.vector ids = default;
             Module1.GetEquipIds(Native.Text("DI"), &ids);
             return ids;
         }
@@ -28,8 +28,8 @@ public unsafe class NativeStringTests
     [Fact]
     public void MovingAStringTakesItsTextAndLeavesTheSourceEmpty()
     {
-        std.g ids = EquipIds();
-        std.j shortCopy, longCopy;
+        std.vector ids = EquipIds();
+        std.basic_string shortCopy, longCopy;
         sbyte* longText = ids.at(1)->c_str();
         Module1.StringConstruct(null, null, ids.at(0));
         Assert.Equal(Short, new string(ids.at(0)->c_str()));
@@ -55,10 +55,10 @@ public unsafe class NativeStringTests
     [Fact]
     public void APointerIsInsideAStringFromItsFirstCharacterUpToItsTerminator()
     {
-        std.g ids = EquipIds();
+        std.vector ids = EquipIds();
         for (int i = 0; i < 2; i++)
         {
-            std.j* text = ids.at(i);
+            std.basic_string* text = ids.at(i);
             sbyte* start = text->c_str();
             Assert.True(Module1.StringInside(text, start));
             Assert.True(Module1.StringInside(text, start + text->size() - 1));
@@ -71,7 +71,7 @@ public unsafe class NativeStringTests
     [Fact]
     public void TidyingAndFreeingReleaseWhatTheVectorHolds()
     {
-        std.g ids = EquipIds();
+        std.vector ids = EquipIds();
         for (int i = 0; i < 2; i++)
         {
             Module1.StringTidy(ids.at(i));
@@ -79,7 +79,7 @@ public unsafe class NativeStringTests
             Assert.True(ids.at(i)->c_str() == (sbyte*)ids.at(i));
             Assert.Equal(0, *ids.at(i)->c_str());
         }
-        Module1.FreeVectorBuffer((std.m*)&ids);
-        Module1.ListFreeNode(null, (std.n._Node*)NativeMemory.Alloc(16), 0);
+        Module1.FreeVectorBuffer((std._Vector_val*)&ids);
+        Module1.ListFreeNode(null, (std._List_nod._Node*)NativeMemory.Alloc(16), 0);
     }
 }

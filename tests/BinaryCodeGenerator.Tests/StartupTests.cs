@@ -73,18 +73,18 @@ public unsafe class StartupTests
     public void AFailingStageIsCleanedUpAndReportedWithItsMessage()
     {
         Module1.DomainUnload(null, EventArgs.Empty);
-        b.ModuleUninitializer uninitializer = b.ModuleUninitializer._ModuleUninitializer;
-        b.ModuleUninitializer._ModuleUninitializer = null;
+        CrtImplementationDetails.ModuleUninitializer uninitializer = CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer;
+        CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer = null;
         try
         {
-            var exception = Assert.Throws<b.ModuleLoadException>(Restart);
+            var exception = Assert.Throws<CrtImplementationDetails.ModuleLoadException>(Restart);
             Assert.Equal("The C++ module failed to load during registration for the unload events.\n", exception.Message);
             Assert.IsType<NullReferenceException>(exception.InnerException);
             AssertShutDown();
         }
         finally
         {
-            b.ModuleUninitializer._ModuleUninitializer = uninitializer;
+            CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer = uninitializer;
         }
         Restart();
         AssertStarted();
@@ -93,7 +93,7 @@ public unsafe class StartupTests
     [Fact]
     public void AGcRootKeepsItsMessageInAPointerSizedHandle()
     {
-        bd root;
+        gcroot root;
         Module1.GcRootCreate(&root);
         Module1.GcRootSet(&root, "stage");
         Assert.Equal("stage", Module1.GcRootGet(&root));

@@ -103,7 +103,7 @@ namespace JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator
         }
 
         // std::vector<std::string> type management
-        unsafe public static void Convert(std.g* vecStd, string[] in_data)
+        unsafe public static void Convert(std.vector* vecStd, string[] in_data)
         {
             // Appends each string in order after the elements already held; an empty input leaves
             // the vector unchanged.
