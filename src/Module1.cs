@@ -373,7 +373,7 @@ internal static unsafe partial class Module1
         reference = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(in_reference);
         property = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(in_property);
         result = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateCatalogEvents.m_singleton.raise_OnGetUshortProperty(reference, property, ref value);
-        *(short*)out_value = (short)JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned((int)value);
+        *out_value = (ushort)JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(value);
         return JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(result);
     }
 
@@ -422,7 +422,7 @@ internal static unsafe partial class Module1
         reference = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(in_reference);
         property = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(in_property);
         result = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateCatalogEvents.m_singleton.raise_OnGetUlongProperty(reference, property, ref value);
-        *(int*)out_value = (int)JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertUnsigned(value);
+        *out_value = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertUnsigned(value);
         return JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(result);
     }
 
@@ -469,7 +469,7 @@ internal static unsafe partial class Module1
         string equipType;
         string device = "";
         equipType = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(in_equipType);
-        typeValue = (ushort)JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned((int)in_typeValue);
+        typeValue = (ushort)JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(in_typeValue);
         result = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateCatalogEvents.m_singleton.raise_OnLookupDevice(equipType, typeValue, ref device);
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(out_device, device);
         return JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(result);
@@ -648,7 +648,7 @@ internal static unsafe partial class Module1
         hardwareId = 0;
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateEvents.m_singleton.raise_OnGetDefaultPlc(ref partNumber, ref hardwareId);
         JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(out_defaultPlcPartNumber, partNumber);
-        *(short*)out_defaultPlcHardwareId = (short)JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned((int)hardwareId);
+        *out_defaultPlcHardwareId = (ushort)JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(hardwareId);
     }
 
     /// <summary>
@@ -748,9 +748,9 @@ internal static unsafe partial class Module1
         bool result;
         ushort fctLevel;
         ushort oldFctLevel = 0;
-        fctLevel = (ushort)JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned((int)in_fctLevel);
+        fctLevel = (ushort)JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(in_fctLevel);
         result = JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.SwCompilerDelegateEvents.m_singleton.raise_OnSetCatalogVersion(fctLevel, ref oldFctLevel);
-        *(short*)out_oldFctLevel = (short)JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned((int)oldFctLevel);
+        *out_oldFctLevel = (ushort)JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.ConvertSigned(oldFctLevel);
         return JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator.CCLITypeConverter.Convert(result);
     }
 
@@ -842,7 +842,7 @@ internal static unsafe partial class Module1
     internal static unsafe int KeepAliveCallback(void* cookie)
     {
         // Returns 0 and has no other effect beyond the KeepAlive call.
-        GC.KeepAlive(2147483647);
+        GC.KeepAlive(int.MaxValue);
         return 0;
     }
 
@@ -1123,7 +1123,7 @@ internal static unsafe partial class Module1
     [SecurityCritical]
     internal static unsafe void CreateLock(object value)
     {
-        Module1.lockHandle = (void*)IntPtr.Zero;
+        Module1.lockHandle = null;
         Module1.SetLock(value);
     }
 
@@ -1201,17 +1201,16 @@ internal static unsafe partial class Module1
     [SecurityCritical]
     internal static unsafe int _initatexit_m()
     {
-        bool flag = true;
-        int num = 0;
-        if (Module1.EnterLock() == flag)
+        int result = 0;
+        if (Module1.EnterLock())
         {
             var iptr = Marshal.AllocHGlobal(128);
             Module1.__onexitbegin_m = (delegate*<void>*)EncodePointer(iptr.ToPointer());
             Module1.__onexitend_m = Module1.__onexitbegin_m;
             Module1.__exit_list_size_m = 32;
-            num = 1;
+            result = 1;
         }
-        return num;
+        return result;
     }
 
     /// <summary>
@@ -1222,8 +1221,7 @@ internal static unsafe partial class Module1
     [DebuggerStepThrough]
     internal static unsafe int _initatexit_app_domain()
     {
-        var flag = true;
-        if (Module1.EnterLock() == flag)
+        if (Module1.EnterLock())
         {
             var iptr = Marshal.AllocHGlobal(128);
             Module1.__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(iptr.ToPointer());

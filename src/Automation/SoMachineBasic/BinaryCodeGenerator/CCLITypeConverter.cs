@@ -31,33 +31,33 @@ namespace JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator
         }
 
         // Integer type management
-        public static int Convert(int text)
+        public static int Convert(int value)
         {
-            return (int)text;
+            return value;
         }
 
         // Unsigned Integer type management
-        public static uint Convert(uint text)
+        public static uint Convert(uint value)
         {
-            return (uint)text;
+            return value;
         }
 
         // Boolean type management
         [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-        public static bool Convert([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool text)
+        public static bool Convert([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool value)
         {
-            return (bool)text;
+            return value;
         }
 
         // Specific mapping
-        public static uint ConvertUnsigned(uint text)
+        public static uint ConvertUnsigned(uint value)
         {
-            return (uint)text;
+            return value;
         }
 
-        public static int ConvertSigned(int text)
+        public static int ConvertSigned(int value)
         {
-            return (int)text;
+            return value;
         }
 
         // CString type management
