@@ -771,42 +771,15 @@ internal static unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool CheckInitializationReason()
     {
-        int dllMainReasonSet;
-        int vcclritReasonSet;
-        int result;
         if (Module1.__native_dllmain_reason == uint.MaxValue)
         {
-            dllMainReasonSet = 0;
+            return true;
         }
-        else
-        {
-            dllMainReasonSet = 1;
-        }
-        if ((byte)dllMainReasonSet == 0)
+        if (Module1.__native_vcclrit_reason != uint.MaxValue)
         {
             return true;
         }
-        if (Module1.__native_vcclrit_reason == uint.MaxValue)
-        {
-            vcclritReasonSet = 0;
-        }
-        else
-        {
-            vcclritReasonSet = 1;
-        }
-        if ((byte)vcclritReasonSet != 0)
-        {
-            return true;
-        }
-        if (Module1.__native_dllmain_reason != 1u && Module1.__native_dllmain_reason != 0u)
-        {
-            result = 1;
-        }
-        else
-        {
-            result = 0;
-        }
-        return (byte)result != 0;
+        return Module1.__native_dllmain_reason != 1u && Module1.__native_dllmain_reason != 0u;
     }
 
     internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
@@ -850,20 +823,11 @@ internal static unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool NeedsInitialization()
     {
-        int result;
         // Because && binds tighter than ||, the startup-state check applies only to the second
         // branch. Initialization is needed either when the first condition holds and
         // initializedPerProcess is unset, or when the second holds,
         // initializedNativeFromConstructor is unset and native startup has not begun.
-        if (Module1.HasPerProcess() && !Module1.initializedPerProcess || Module1.HasNative() && !Module1.initializedNativeFromConstructor && Module1.__native_startup_state == __enative_startup_state.__uninitialized)
-        {
-            result = 1;
-        }
-        else
-        {
-            result = 0;
-        }
-        return (byte)result != 0;
+        return Module1.HasPerProcess() && !Module1.initializedPerProcess || Module1.HasNative() && !Module1.initializedNativeFromConstructor && Module1.__native_startup_state == __enative_startup_state.__uninitialized;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1132,16 +1096,7 @@ internal static unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsLockCreated()
     {
-        int created;
-        if (Module1.GetLock() == null)
-        {
-            created = 0;
-        }
-        else
-        {
-            created = 1;
-        }
-        return (byte)created != 0;
+        return Module1.GetLock() != null;
     }
 
     /// <summary>
