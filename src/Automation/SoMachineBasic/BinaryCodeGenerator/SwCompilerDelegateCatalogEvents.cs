@@ -29,14 +29,14 @@ namespace JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator
         SwCompilerDelegateCatalogEvents singleton = SwCompilerDelegateCatalogEvents.m_singleton;
         // Delegate.Combine keeps the earlier handlers. The same handler added twice will run
         // twice.
-        singleton.m_OnGetUshortProperty = (DelegateGetUshortProperty) System.Delegate.Combine((System.Delegate) singleton.m_OnGetUshortProperty, (System.Delegate) value);
+        singleton.m_OnGetUshortProperty = (DelegateGetUshortProperty) System.Delegate.Combine(singleton.m_OnGetUshortProperty, value);
       }
       remove
       {
         SwCompilerDelegateCatalogEvents singleton = SwCompilerDelegateCatalogEvents.m_singleton;
         // Delegate.Remove drops the last matching entry. Removing a handler that was never added
         // leaves the list as it was.
-        singleton.m_OnGetUshortProperty = (DelegateGetUshortProperty) System.Delegate.Remove((System.Delegate) singleton.m_OnGetUshortProperty, (System.Delegate) value);
+        singleton.m_OnGetUshortProperty = (DelegateGetUshortProperty) System.Delegate.Remove(singleton.m_OnGetUshortProperty, value);
       }
     }
 
@@ -47,12 +47,12 @@ namespace JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator
       add
       {
         SwCompilerDelegateCatalogEvents singleton = SwCompilerDelegateCatalogEvents.m_singleton;
-        singleton.m_OnGetStringProperty = (DelegateGetStringProperty) System.Delegate.Combine((System.Delegate) singleton.m_OnGetStringProperty, (System.Delegate) value);
+        singleton.m_OnGetStringProperty = (DelegateGetStringProperty) System.Delegate.Combine(singleton.m_OnGetStringProperty, value);
       }
       remove
       {
         SwCompilerDelegateCatalogEvents singleton = SwCompilerDelegateCatalogEvents.m_singleton;
-        singleton.m_OnGetStringProperty = (DelegateGetStringProperty) System.Delegate.Remove((System.Delegate) singleton.m_OnGetStringProperty, (System.Delegate) value);
+        singleton.m_OnGetStringProperty = (DelegateGetStringProperty) System.Delegate.Remove(singleton.m_OnGetStringProperty, value);
       }
     }
 
@@ -63,12 +63,12 @@ namespace JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator
       add
       {
         SwCompilerDelegateCatalogEvents singleton = SwCompilerDelegateCatalogEvents.m_singleton;
-        singleton.m_OnGetBoolProperty = (DelegateGetBoolProperty) System.Delegate.Combine((System.Delegate) singleton.m_OnGetBoolProperty, (System.Delegate) value);
+        singleton.m_OnGetBoolProperty = (DelegateGetBoolProperty) System.Delegate.Combine(singleton.m_OnGetBoolProperty, value);
       }
       remove
       {
         SwCompilerDelegateCatalogEvents singleton = SwCompilerDelegateCatalogEvents.m_singleton;
-        singleton.m_OnGetBoolProperty = (DelegateGetBoolProperty) System.Delegate.Remove((System.Delegate) singleton.m_OnGetBoolProperty, (System.Delegate) value);
+        singleton.m_OnGetBoolProperty = (DelegateGetBoolProperty) System.Delegate.Remove(singleton.m_OnGetBoolProperty, value);
       }
     }
 
@@ -79,12 +79,12 @@ namespace JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator
       add
       {
         SwCompilerDelegateCatalogEvents singleton = SwCompilerDelegateCatalogEvents.m_singleton;
-        singleton.m_OnGetUlongProperty = (DelegateGetUlongProperty) System.Delegate.Combine((System.Delegate) singleton.m_OnGetUlongProperty, (System.Delegate) value);
+        singleton.m_OnGetUlongProperty = (DelegateGetUlongProperty) System.Delegate.Combine(singleton.m_OnGetUlongProperty, value);
       }
       remove
       {
         SwCompilerDelegateCatalogEvents singleton = SwCompilerDelegateCatalogEvents.m_singleton;
-        singleton.m_OnGetUlongProperty = (DelegateGetUlongProperty) System.Delegate.Remove((System.Delegate) singleton.m_OnGetUlongProperty, (System.Delegate) value);
+        singleton.m_OnGetUlongProperty = (DelegateGetUlongProperty) System.Delegate.Remove(singleton.m_OnGetUlongProperty, value);
       }
     }
 
@@ -95,12 +95,12 @@ namespace JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator
       add
       {
         SwCompilerDelegateCatalogEvents singleton = SwCompilerDelegateCatalogEvents.m_singleton;
-        singleton.m_OnGetIntProperty = (DelegateGetIntProperty) System.Delegate.Combine((System.Delegate) singleton.m_OnGetIntProperty, (System.Delegate) value);
+        singleton.m_OnGetIntProperty = (DelegateGetIntProperty) System.Delegate.Combine(singleton.m_OnGetIntProperty, value);
       }
       remove
       {
         SwCompilerDelegateCatalogEvents singleton = SwCompilerDelegateCatalogEvents.m_singleton;
-        singleton.m_OnGetIntProperty = (DelegateGetIntProperty) System.Delegate.Remove((System.Delegate) singleton.m_OnGetIntProperty, (System.Delegate) value);
+        singleton.m_OnGetIntProperty = (DelegateGetIntProperty) System.Delegate.Remove(singleton.m_OnGetIntProperty, value);
       }
     }
 
@@ -111,12 +111,12 @@ namespace JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator
       add
       {
         SwCompilerDelegateCatalogEvents singleton = SwCompilerDelegateCatalogEvents.m_singleton;
-        singleton.m_OnGetEquipIds = (DelegateGetEquipIds) System.Delegate.Combine((System.Delegate) singleton.m_OnGetEquipIds, (System.Delegate) value);
+        singleton.m_OnGetEquipIds = (DelegateGetEquipIds) System.Delegate.Combine(singleton.m_OnGetEquipIds, value);
       }
       remove
       {
         SwCompilerDelegateCatalogEvents singleton = SwCompilerDelegateCatalogEvents.m_singleton;
-        singleton.m_OnGetEquipIds = (DelegateGetEquipIds) System.Delegate.Remove((System.Delegate) singleton.m_OnGetEquipIds, (System.Delegate) value);
+        singleton.m_OnGetEquipIds = (DelegateGetEquipIds) System.Delegate.Remove(singleton.m_OnGetEquipIds, value);
       }
     }
 
@@ -127,12 +127,12 @@ namespace JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator
       add
       {
         SwCompilerDelegateCatalogEvents singleton = SwCompilerDelegateCatalogEvents.m_singleton;
-        singleton.m_OnLookupDevice = (DelegateLookupDevice) System.Delegate.Combine((System.Delegate) singleton.m_OnLookupDevice, (System.Delegate) value);
+        singleton.m_OnLookupDevice = (DelegateLookupDevice) System.Delegate.Combine(singleton.m_OnLookupDevice, value);
       }
       remove
       {
         SwCompilerDelegateCatalogEvents singleton = SwCompilerDelegateCatalogEvents.m_singleton;
-        singleton.m_OnLookupDevice = (DelegateLookupDevice) System.Delegate.Remove((System.Delegate) singleton.m_OnLookupDevice, (System.Delegate) value);
+        singleton.m_OnLookupDevice = (DelegateLookupDevice) System.Delegate.Remove(singleton.m_OnLookupDevice, value);
       }
     }
 
@@ -239,7 +239,7 @@ namespace JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator
     /// <summary>
     /// Nothing is held here to release, so the flag is ignored.
     /// </summary>
-    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool t)
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
     }
     public void Dispose()

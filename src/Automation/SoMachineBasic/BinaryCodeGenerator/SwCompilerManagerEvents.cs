@@ -15,7 +15,7 @@ namespace JaldeMex.Automation.SoMachineBasic.BinaryCodeGenerator
         /// SwCompilerDelegateCatalogEvents.m_singleton.
         /// </summary>
         public static ISwCompilerDelegateCatalogEvents CompilerCatalogDelegate = new SwCompilerDelegateCatalogEvents();
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool t)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
         }
         public void Dispose()
